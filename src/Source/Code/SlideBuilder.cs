@@ -448,6 +448,31 @@ namespace EVLEVIO.ScreenSaver {
             pnlScreen.Invalidate(invalidateRectangle);
         }
 
+        private void pnlScreen_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
+            _activeLocation = new Point(e.X * 2, e.Y * 2);
+
+            if (e.Button == MouseButtons.Left && _selectedItem is ResizableSlideItem) {
+                bResizingTop = OverSelectedItemTop(_activeLocation);
+                bResizingBottom = OverSelectedItemBottom(_activeLocation);
+                bResizingLeft = OverSelectedItemLeft(_activeLocation);
+                bResizingRight = OverSelectedItemRight(_activeLocation);
+                if (bResizingTop || bResizingBottom || bResizingLeft || bResizingRight) {
+                    return;
+                }
+            }
+
+            // the last item is drawn last, so it is the topmost one under the point
+            SlideItem itemUnderPoint = null;
+            foreach (SlideItem slideItem in _slide.SlideItems) {
+                if (new Rectangle(slideItem.Left, slideItem.Top, slideItem.Width, slideItem.Height).Contains(_activeLocation)) {
+                    itemUnderPoint = slideItem;
+                }
+            }
+
+            SelectedItem = itemUnderPoint;
+            bMovingItem = itemUnderPoint != null && e.Button == MouseButtons.Left;
+        }
+
         private void pnlScreen_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
             if (_selectedItem == null) {
                 pnlScreen.Cursor = Cursors.Default;

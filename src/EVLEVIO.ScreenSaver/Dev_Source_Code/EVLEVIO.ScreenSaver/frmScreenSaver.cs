@@ -227,6 +227,7 @@ namespace EVLEVIO.ScreenSaver
 		{
 			if( disposing )
 			{
+				Application.RemoveMessageFilter(actHook);
 				if(components != null)
 				{
 					components.Dispose();
@@ -334,6 +335,18 @@ namespace EVLEVIO.ScreenSaver
 			{
 				Stopped = true;
 			}
+		}
+
+		/// <summary>
+		/// Stops the screensaver when the mouse is clicked or moves away from
+		/// where it was first seen.
+		/// </summary>
+		private void MouseActivityHandler(object sender, MouseEventArgs e)
+		{
+			Point point = new Point(e.X, e.Y);
+			if (e.Clicks > 0 || (!MouseXY.IsEmpty && MouseXY != point))
+				Stopped = true;
+			MouseXY = point;
 		}
 
 		public void CheckForCursorMovement()
