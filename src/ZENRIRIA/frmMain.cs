@@ -584,7 +584,7 @@ namespace EVLEVIO.ScreenSaver
 
 			//begin dragging an image
 			ImageSlideItem imageItem = new ImageSlideItem(sFilename);
-			this.lvImages.DoDragDrop(imageItem, DragDropEffects.Copy | DragDropEffects.Move);
+			this.lvImages.DoDragDrop(new DataObject(DataFormats.Serializable, imageItem), DragDropEffects.Copy | DragDropEffects.Move);
 		}
 
 		/// <summary>
@@ -676,7 +676,7 @@ namespace EVLEVIO.ScreenSaver
 			}
 
 			//Begin dragging the SlideItem
-			this.lvSlideItems.DoDragDrop(slideItem, DragDropEffects.Copy | DragDropEffects.Move);
+			this.lvSlideItems.DoDragDrop(new DataObject(DataFormats.Serializable, slideItem), DragDropEffects.Copy | DragDropEffects.Move);
 		}
 
 		/// <summary>

@@ -1,0 +1,105 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EVLEVIO.ScreenSaver.Tests
+{
+	public class SlideEditorTests : IDisposable
+	{
+		private Form m_form = new Form();
+		private SlideBuilder m_builder = new SlideBuilder();
+		private Slide m_slide = new Slide();
+		private ImageSlideItem m_item = new ImageSlideItem(TestImages.Create(200, 100, Color.Green));
+		private Panel m_screen;
+		private PropertyGrid m_grid;
+
+		public SlideEditorTests()
+		{
+			m_form.Controls.Add(m_builder);
+			m_form.Show();
+			m_item.Left = 100;
+			m_item.Top = 100;
+			m_slide.SlideItems.Add(m_item);
+			m_builder.Slide = m_slide;
+			m_screen = (Panel)m_builder.Controls.Find("pnlScreen", true)[0];
+			m_grid = (PropertyGrid)m_builder.Controls.Find("pgObject", true)[0];
+		}
+
+		public void Dispose()
+		{
+			m_form.Dispose();
+		}
+
+		/// <summary>
+		/// Raises a mouse event on the half-scale screen at panel coordinates.
+		/// </summary>
+		private void Mouse(string onEvent, int x, int y)
+		{
+			typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(m_screen, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
+		[Fact]
+		public void ClickingSelectsTheItemUnderThePointAndDraggingMovesIt()
+		{
+			Mouse("OnMouseDown", 100, 75);
+			Assert.Same(m_item, m_grid.SelectedObject);
+
+			Mouse("OnMouseMove", 120, 85);
+			Mouse("OnMouseUp", 120, 85);
+			Assert.Equal(new Point(140, 120), new Point(m_item.Left, m_item.Top));
+
+			Mouse("OnMouseDown", 10, 10);
+			Assert.Same(m_slide, m_grid.SelectedObject);
+		}
+
+		[Fact]
+		public void DraggingAnEdgeOfTheSelectedItemResizesIt()
+		{
+			Mouse("OnMouseDown", 100, 75);
+			Mouse("OnMouseUp", 100, 75);
+
+			Mouse("OnMouseDown", 150, 75);
+			Mouse("OnMouseMove", 200, 75);
+			Mouse("OnMouseUp", 200, 75);
+
+			Assert.Equal(100, m_item.Left);
+			Assert.Equal(300, m_item.Width);
+			Assert.Equal(150, m_item.Height);
+		}
+
+		[Fact]
+		public void ADroppedItemLandsWhereItWasDroppedSelected()
+		{
+			TextSlideItem text = new TextSlideItem();
+			Point screenPoint = m_screen.PointToScreen(new Point(50, 40));
+			DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.Serializable, text), 0,
+				screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			typeof(Control).GetMethod("OnDragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_screen, new object[] { drag });
+			Assert.Equal(DragDropEffects.Move, drag.Effect);
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_screen, new object[] { drag });
+
+			Assert.Same(text, m_slide.SlideItems[1]);
+			Assert.Equal(new Point(100, 80), new Point(text.Left, text.Top));
+			Assert.Same(text, m_grid.SelectedObject);
+		}
+
+		[Fact]
+		public void ResizingKeepsTheAspectRatioAroundTheCentre()
+		{
+			m_item.Width = 100;
+			Assert.Equal(50, m_item.Height);
+			Assert.Equal(125, m_item.Top);
+
+			m_item.KeepAspectRatio = false;
+			m_item.Height = 80;
+			Assert.Equal(100, m_item.Width);
+
+			m_item.KeepAspectRatio = true;
+			Assert.Equal(160, m_item.Width);
+			Assert.Equal(70, m_item.Left);
+		}
+	}
+}
