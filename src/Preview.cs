@@ -27,8 +27,8 @@ namespace EVLEVIO.ScreenSaver
 			
 			InitializeComponent();
 			try{
-				// load the picture in the picture box
-				 pb.Image=new System.Drawing.Bitmap(sImageName);
+				// load a 32 bit copy of the picture in the picture box (Mono draws no 24 bit images on screen)
+				using (Image image = Image.FromFile(sImageName)) pb.Image=new System.Drawing.Bitmap(image);
 
 				if (pb.Image.Width<SystemInformation.PrimaryMonitorSize.Width)
 				{

@@ -130,7 +130,7 @@ namespace EVLEVIO.ScreenSaver
 			ListViewItem lvItem;
 			foreach (Slide slide in options.Slides)
 			{
-				iIndex = this.imageListSlides.Images.Add(slide.Thumbnail, Color.Transparent );
+				iIndex = this.imageListSlides.Images.Add(new Bitmap(slide.Thumbnail), Color.Transparent );
 				lvItem = lvSlides.Items.Add(slide.Name, iIndex);
 				lvItem.Tag = slide;
 			}
@@ -218,7 +218,7 @@ namespace EVLEVIO.ScreenSaver
 			Slide slide = new Slide();
 			slide.Name = strName;
 			options.Slides.Add(slide);
-			int iIndex = this.imageListSlides.Images.Add(slide.Thumbnail, Color.Transparent );
+			int iIndex = this.imageListSlides.Images.Add(new Bitmap(slide.Thumbnail), Color.Transparent );
 			ListViewItem lvItem = lvSlides.Items.Add(strName, iIndex);
 			lvItem.Tag = slide;
 			lvItem.Selected = true;
@@ -374,7 +374,6 @@ namespace EVLEVIO.ScreenSaver
                 int i = imageListImages.Images.Add(bmp, lvImages.BackColor);
 				ListViewItem lvItem = lvImages.Items.Add(s, i);
 				lvItem.Tag = sImageFile;
-				bmp.Dispose();
 			}
 			catch
 			{}
