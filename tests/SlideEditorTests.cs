@@ -33,12 +33,19 @@ namespace EVLEVIO.ScreenSaver.Tests
 		}
 
 		/// <summary>
+		/// Raises an event on the half-scale screen through its protected On... method.
+		/// </summary>
+		private void Raise(string onEvent, EventArgs e)
+		{
+			typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_screen, new object[] { e });
+		}
+
+		/// <summary>
 		/// Raises a mouse event on the half-scale screen at panel coordinates.
 		/// </summary>
 		private void Mouse(string onEvent, int x, int y)
 		{
-			typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(m_screen, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+			Raise(onEvent, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 		}
 
 		[Fact]
@@ -77,9 +84,9 @@ namespace EVLEVIO.ScreenSaver.Tests
 			Point screenPoint = m_screen.PointToScreen(new Point(50, 40));
 			DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.Serializable, text), 0,
 				screenPoint.X, screenPoint.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-			typeof(Control).GetMethod("OnDragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_screen, new object[] { drag });
+			Raise("OnDragEnter", drag);
 			Assert.Equal(DragDropEffects.Move, drag.Effect);
-			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_screen, new object[] { drag });
+			Raise("OnDragDrop", drag);
 
 			Assert.Same(text, m_slide.SlideItems[1]);
 			Assert.Equal(new Point(100, 80), new Point(text.Left, text.Top));
