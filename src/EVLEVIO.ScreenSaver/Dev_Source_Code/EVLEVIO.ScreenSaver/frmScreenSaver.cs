@@ -66,12 +66,12 @@ namespace EVLEVIO.ScreenSaver
             options = Options.Load();
 
             ShowSlides();
-			Application.Exit();
 
 			if (ShouldShowSettings)
 			{
 				ShowSettings();
 			}
+			Application.Exit();
 		}
 
 		private static Slide GetSetupSlide()
