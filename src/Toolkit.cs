@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace EVLEVIO.ScreenSaver
 {
@@ -68,7 +69,18 @@ namespace EVLEVIO.ScreenSaver
 		public static StringCollection FindNewImages(string phrase, StringCollection previouslyRetrieved, int imagesToDownload, out string source)
 		{
 			string url = string.Format(ConfigurationManager.AppSettings["ImageSearchUrl"], Uri.EscapeDataString(phrase));
-			string page = new WebClient().DownloadString(url);
+			string page;
+			try
+			{
+				page = new WebClient().DownloadString(url);
+			}
+			catch (WebException e)
+			{
+				//Mono hands the ThreadAbortException of a cancelled search on inside a WebException
+				if (e.InnerException is ThreadAbortException)
+					throw e.InnerException;
+				throw;
+			}
 
 			StringCollection images = new StringCollection();
 			foreach (Match match in Regex.Matches(page, @"https?://[^""'<>\s]+\.(jpe?g|gif|png|bmp)", RegexOptions.IgnoreCase))

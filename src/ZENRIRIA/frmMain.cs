@@ -190,6 +190,14 @@ namespace EVLEVIO.ScreenSaver
 			this.Cursor = Cursors.WaitCursor;
 			options.Save();
 
+			//stop a search that is still running: its thread works this window
+			if (searchThread != null && searchThread.IsAlive)
+			{
+				searchThread.Abort();
+				searchThread.Join();
+				Application.DoEvents();	//its last changes to this window run while the window is still open
+			}
+
 			//cleanup any image files being stored in the user's personal directory
 			CleanUpUnusedSearchImages();
 			this.Cursor = Cursors.Default;
@@ -396,40 +404,48 @@ namespace EVLEVIO.ScreenSaver
 		/// </summary>
 		private void RetrieveImages()
 		{
+			string strSearch = null;	//the search phrase, read on the window's thread
 			try
 			{
-				//clear the images and set the wait cursor
-				this.Cursor = Cursors.AppStarting;
-				this.lvImages.Cursor = Cursors.AppStarting;
-				this.pnlImageSearch.Cursor = Cursors.AppStarting;
+				this.Invoke((MethodInvoker)delegate
+				{
+					//clear the images and set the wait cursor
+					this.Cursor = Cursors.AppStarting;
+					this.lvImages.Cursor = Cursors.AppStarting;
+					this.pnlImageSearch.Cursor = Cursors.AppStarting;
 
-				//change the text of the search button to "Cancel"
-				this.btnSearch.Text = "Cancel";
-				this.AcceptButton = null;
+					//change the text of the search button to "Cancel"
+					this.btnSearch.Text = "Cancel";
+					this.AcceptButton = null;
 
-				//don't allow the user to type in the search text box
-				this.txtSearch.Enabled = false;
+					//don't allow the user to type in the search text box
+					this.txtSearch.Enabled = false;
 
-				//show the loading icon
-				this.pbDownload.BringToFront();
-				Application.DoEvents();		//allow the image to be painted BEFORE the next step
+					//show the loading icon
+					this.pbDownload.BringToFront();
+					Application.DoEvents();		//allow the image to be painted BEFORE the next step
 
-				//figure out what images we need to download based upon the user's
-				//initial search phrase
-				this.lblSearch.Text = "Finding Images To Download...";
+					//figure out what images we need to download based upon the user's
+					//initial search phrase
+					this.lblSearch.Text = "Finding Images To Download...";
+					strSearch = this.txtSearch.Text;
+				});
 				string strSource;		 //the source website of the first image
 				StringCollection scToDl; //the images to download
-				scToDl = Toolkit.FindNewImages(this.txtSearch.Text, scPreviouslyRetrieved,
+				scToDl = Toolkit.FindNewImages(strSearch, scPreviouslyRetrieved,
                                                options.ImagesToDownload, out strSource);
-                string strScrubbed = Toolkit.GetScrubbedString(this.txtSearch.Text);
+                string strScrubbed = Toolkit.GetScrubbedString(strSearch);
 
 				//go get the images and load the files into the ListView
 				string sFile;	//the full path to the filename
 				int iSuccessCount = 0;	//number of successful images downloaded
 				foreach (string sURL in scToDl)
 				{
-					this.lblSearch.Text = string.Format("Downloading Image {0} from {1}...", 
-                                                        (iSuccessCount + 1), strSource);
+					this.Invoke((MethodInvoker)delegate
+					{
+						this.lblSearch.Text = string.Format("Downloading Image {0} from {1}...", 
+                                                            (iSuccessCount + 1), strSource);
+					});
 
 					try
 					{
@@ -446,7 +462,7 @@ namespace EVLEVIO.ScreenSaver
 
 						WebClient wc = new WebClient();
 						wc.DownloadFile(sURL, sFile);
-						this.LoadImageIntoListView(sFile);
+						this.Invoke((MethodInvoker)delegate { this.LoadImageIntoListView(sFile); });
 
 						//update the number of successful downloads
 						iSuccessCount ++;
@@ -459,42 +475,52 @@ namespace EVLEVIO.ScreenSaver
 					if (iSuccessCount >= options.ImagesToDownload)
 						break;
 				}
-				this.lblSearch.Text = "Finished Downloading Images";
-
-				//alert the user if no images retrieved
-				if (iSuccessCount == 0)
+				this.Invoke((MethodInvoker)delegate
 				{
-					MessageBox.Show(string.Format(
-                                        "Images could not be retrieved for '{0}'. Either you are not connected to the Internet or there are no images available.", 
-                                        this.txtSearch.Text), 
-                                    "Could Not Retrieve Images", 
-                                    MessageBoxButtons.OK, MessageBoxIcon.Information);
-					this.lblSearch.Text = "Could not download any images";
-				}
+					this.lblSearch.Text = "Finished Downloading Images";
+
+					//alert the user if no images retrieved
+					if (iSuccessCount == 0)
+					{
+						MessageBox.Show(string.Format(
+                                            "Images could not be retrieved for '{0}'. Either you are not connected to the Internet or there are no images available.", 
+                                            this.txtSearch.Text), 
+                                        "Could Not Retrieve Images", 
+                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+						this.lblSearch.Text = "Could not download any images";
+					}
+				});
 			}
 			catch (ThreadAbortException)
 			{
-				this.lblSearch.Text = "Search Aborted";
+				this.BeginInvoke((MethodInvoker)delegate { this.lblSearch.Text = "Search Aborted"; });
 			}
 			catch
 			{
-				MessageBox.Show("An error occurred retrieving images. \r\nPlease ensure that you are connected to the Internet and try again.", "Error", 
-                                MessageBoxButtons.OK, MessageBoxIcon.Error);
-				this.lblSearch.Text = "Failure downloading images";
+				this.Invoke((MethodInvoker)delegate
+				{
+					MessageBox.Show("An error occurred retrieving images. \r\nPlease ensure that you are connected to the Internet and try again.", "Error", 
+                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+					this.lblSearch.Text = "Failure downloading images";
+				});
 			}
 			finally
 			{
-				this.pbDownload.SendToBack();
-				this.pnlImageSearch.Cursor = Cursors.Default;
-				this.lvImages.Cursor = Cursors.Default;
-				this.Cursor = Cursors.Default;
-				this.btnSearch.Text = "Search";
-				this.AcceptButton = this.btnSearch;
-				this.txtSearch.Enabled = true;
-				Application.DoEvents();
+				//the window's thread may be aborting this one, so don't wait for it
+				this.BeginInvoke((MethodInvoker)delegate
+				{
+					this.pbDownload.SendToBack();
+					this.pnlImageSearch.Cursor = Cursors.Default;
+					this.lvImages.Cursor = Cursors.Default;
+					this.Cursor = Cursors.Default;
+					this.btnSearch.Text = "Search";
+					this.AcceptButton = this.btnSearch;
+					this.txtSearch.Enabled = true;
+					Application.DoEvents();
+				});
 
 				System.Threading.Thread.Sleep(2000);
-				this.lblSearch.Text = frmMain.SEARCH_MESSAGE;
+				this.BeginInvoke((MethodInvoker)delegate { this.lblSearch.Text = frmMain.SEARCH_MESSAGE; });
 			}
 		}
 
