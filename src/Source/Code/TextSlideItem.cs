@@ -33,8 +33,10 @@ namespace EVLEVIO.ScreenSaver {
         }
 
         public override string GetHtml() {
-            if (m_TextImage == null) {
-                CreateTextImage(Graphics.FromImage(new Bitmap(640, 120)));
+            // the text, font, color or direction may have changed since the image was made
+            using (Bitmap bitmap = new Bitmap(640, 120))
+            using (Graphics graphics = Graphics.FromImage(bitmap)) {
+                CreateTextImage(graphics);
             }
 
             if (m_FileName == null || m_FileName.Length == 0) {
@@ -46,12 +48,15 @@ namespace EVLEVIO.ScreenSaver {
         }
 
         private void SetFileName() {
-            m_FileName = System.IO.Path.Combine(Toolkit.GetHomeDirectory(), Toolkit.GetScrubbedString(m_Text) + " - " + System.DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".gif");
+            m_FileName = System.IO.Path.Combine(Toolkit.GetHomeDirectory(), Toolkit.GetScrubbedString(m_Text) + " - " + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".gif");
         }
 
         public override void Dispose() {
             if (m_Font != null) {
                 m_Font.Dispose();
+            }
+            if (m_TextImage != null) {
+                m_TextImage.Dispose();
             }
         }
 
@@ -70,7 +75,11 @@ namespace EVLEVIO.ScreenSaver {
             SizeF size = graphics.MeasureString(m_Text, m_Font, new PointF(0, 0), format);
             m_Width = (int)size.Width;
             m_Height = (int)size.Height;
-            m_TextImage = new Bitmap(m_Width, m_Height);
+            if (m_TextImage != null) {
+                m_TextImage.Dispose();
+            }
+            // an empty text measures nothing, and a bitmap needs at least one pixel
+            m_TextImage = new Bitmap(Math.Max(m_Width, 1), Math.Max(m_Height, 1));
             Graphics textImageGraphics = Graphics.FromImage(m_TextImage);
 
             Color color;
@@ -84,7 +93,10 @@ namespace EVLEVIO.ScreenSaver {
                 color = m_Color;
             }
 
-            textImageGraphics.DrawString(m_Text, m_Font, new SolidBrush(color), new PointF(0, 0), format);
+            SolidBrush brush = new SolidBrush(color);
+            textImageGraphics.DrawString(m_Text, m_Font, brush, new PointF(0, 0), format);
+            brush.Dispose();
+            format.Dispose();
             textImageGraphics.Dispose();
         }
 
@@ -95,7 +107,10 @@ namespace EVLEVIO.ScreenSaver {
                 m_Text = value;
                 SetFileName();
                 if (m_TextImage == null) {
-                    CreateTextImage(Graphics.FromImage(new Bitmap(640, 120)));
+                    using (Bitmap bitmap = new Bitmap(640, 120))
+                    using (Graphics graphics = Graphics.FromImage(bitmap)) {
+                        CreateTextImage(graphics);
+                    }
                 }
             }
         }
