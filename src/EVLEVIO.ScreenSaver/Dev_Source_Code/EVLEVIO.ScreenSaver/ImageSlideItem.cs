@@ -46,7 +46,11 @@ namespace EVLEVIO.ScreenSaver
 		{
 			m_image = new Bitmap(DEFAULT_WIDTH, DEFAULT_HEIGHT);
 			Graphics graphics = Graphics.FromImage(m_image);
-			graphics.DrawString("Please select an image filename in the property grid.", new Font("Times New Roman", 20), new SolidBrush(Color.White), new PointF(5F, 5F));
+			Font font = new Font("Times New Roman", 20);
+			SolidBrush brush = new SolidBrush(Color.White);
+			graphics.DrawString("Please select an image filename in the property grid.", font, brush, new PointF(5F, 5F));
+			brush.Dispose();
+			font.Dispose();
 			graphics.Dispose();
 			
 			m_Width = DEFAULT_WIDTH;
@@ -118,6 +122,7 @@ namespace EVLEVIO.ScreenSaver
 				//since they're setting it, assume they want the original size
 				if (m_image != null)
 					m_image.Dispose();
+				m_image = null;		//should the new file not load, Draw falls back to the default image
 
 				if (m_FileName != null && m_FileName.Length > 0)
 				{
