@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -91,6 +93,64 @@ namespace EVLEVIO.ScreenSaver.Tests
 			Assert.Same(text, m_slide.SlideItems[1]);
 			Assert.Equal(new Point(100, 80), new Point(text.Left, text.Top));
 			Assert.Same(text, m_grid.SelectedObject);
+		}
+
+		[Fact]
+		public void ClickingWithNoSlideDoesNothing()
+		{
+			m_builder.Slide = null;
+			Mouse("OnMouseDown", 100, 75);
+			Assert.Null(m_grid.SelectedObject);
+		}
+
+		[Fact]
+		public void AnImageFileThatDoesNotLoadLeavesTheDefaultImageToDraw()
+		{
+			string notAnImage = Path.Combine(Path.GetTempPath(), "evlevio-not-an-image.jpg");
+			File.WriteAllText(notAnImage, "not an image");
+			Assert.ThrowsAny<Exception>(() => m_item.FileName = notAnImage);
+
+			using (Bitmap bitmap = new Bitmap(400, 300))
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+			{
+				m_item.Draw(graphics);
+			}
+			Assert.Equal(640, m_item.Width);
+		}
+
+		[Fact]
+		public void TheTextImageFollowsTheTextFontAndColorAndAnEmptyTextStillDraws()
+		{
+			TextSlideItem text = new TextSlideItem();
+			text.Text = "Hi";
+			text.GetHtml();
+			int width = text.Width;
+			int height = text.Height;
+
+			text.Text = "Hello there";
+			text.GetHtml();
+			Assert.True(text.Width > width);
+
+			text.Font = new Font("Courier", 64);
+			text.Color = Color.Red;
+			string html = text.GetHtml();
+			Assert.True(text.Height > height);
+			string file = Regex.Match(html, "src=\"([^\"]+)\"").Groups[1].Value;
+			using (Bitmap image = new Bitmap(file))
+			{
+				Color pixel = Color.Empty;
+				for (int x = 0; x < image.Width && pixel.R < 200; x++)
+					for (int y = 0; y < image.Height && pixel.R < 200; y++)
+						pixel = image.GetPixel(x, y);
+				Assert.True(pixel.R >= 200 && pixel.G < 80);
+			}
+
+			text.Text = "";
+			using (Bitmap bitmap = new Bitmap(400, 300))
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+			{
+				text.Draw(graphics);
+			}
 		}
 
 		[Fact]

@@ -52,6 +52,7 @@ namespace EVLEVIO.ScreenSaver {
                 if(components != null) {
                     components.Dispose();
                 }
+                _highlightPen.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -313,7 +314,10 @@ namespace EVLEVIO.ScreenSaver {
                 SizeF size = e.Graphics.MeasureString(message, font, 320);
 
                 RectangleF r = new RectangleF(new PointF(pnlScreen.Width / 2 - size.Width / 2, (pnlScreen.Height / 2 - size.Height / 2)), size);
-                e.Graphics.DrawString(message, font, new SolidBrush(Color.White), r);
+                SolidBrush brush = new SolidBrush(Color.White);
+                e.Graphics.DrawString(message, font, brush, r);
+                brush.Dispose();
+                font.Dispose();
             }
 
             if (_selectedItem == null) {
@@ -393,7 +397,7 @@ namespace EVLEVIO.ScreenSaver {
 
         private void miInsertImage_Click(object sender, System.EventArgs e) {
             if (ofdImage.ShowDialog() == DialogResult.OK) {
-                Cursor = Cursors.Default;
+                Cursor = Cursors.WaitCursor;
 
                 try {
                     AddImageSlideItem(ofdImage.FileName, _activeLocation);
@@ -449,6 +453,10 @@ namespace EVLEVIO.ScreenSaver {
         }
 
         private void pnlScreen_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
+            if (_slide == null) {
+                return;
+            }
+
             _activeLocation = new Point(e.X * 2, e.Y * 2);
 
             if (e.Button == MouseButtons.Left && _selectedItem is ResizableSlideItem) {
