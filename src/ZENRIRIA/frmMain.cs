@@ -384,7 +384,11 @@ namespace EVLEVIO.ScreenSaver
 				lvItem.Tag = sImageFile;
 			}
 			catch
-			{}
+			{
+				//not an image: remove the download, and let the search count it as failed
+				File.Delete(sImageFile);
+				throw;
+			}
 		}
 
 		/// <summary>
@@ -457,7 +461,7 @@ namespace EVLEVIO.ScreenSaver
 						sFile = Path.Combine(
 							sPath,
 							strScrubbed + " - " +
-							DateTime.Now.ToString("yyyyMMddhhmmssfff") + Path.GetExtension(sURL) + 
+							DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(sURL) + 
 							TEMP_EXTENSION);
 
 						WebClient wc = new WebClient();
@@ -665,6 +669,7 @@ namespace EVLEVIO.ScreenSaver
 		{
 			frmOptions frm = new frmOptions(options);
 			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		/// <summary>
@@ -674,6 +679,7 @@ namespace EVLEVIO.ScreenSaver
 		{
 			frmAbout frm = new frmAbout();
 			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		/// <summary>
@@ -926,13 +932,13 @@ namespace EVLEVIO.ScreenSaver
 								lvSlides.Items.RemoveAt(i);
 								lvSlides.Items.Insert(i, lvItem);
 							}
+						}
 
-							//reset the options so that the order of slides is correct
-							options.Slides.Clear();
-							foreach (ListViewItem lvItem in lvSlides.Items)
-							{
-								options.Slides.Add((Slide)lvItem.Tag);
-							}
+						//reset the options so that the order of slides is correct
+						options.Slides.Clear();
+						foreach (ListViewItem lvItem in lvSlides.Items)
+						{
+							options.Slides.Add((Slide)lvItem.Tag);
 						}
 					}
 				}
