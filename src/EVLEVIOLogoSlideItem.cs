@@ -21,8 +21,11 @@ namespace EVLEVIO.ScreenSaver
 			_filename = Path.Combine(Toolkit.GetHomeDirectory(),"EVLEVIOLogo.GIF");
 			if (!File.Exists(_filename))
 			{
-				Bitmap b = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("EVLEVIO.ScreenSaver.EVLEVIOLogo.GIF"));
-				b.Save(_filename);
+				using (Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("EVLEVIO.ScreenSaver.EVLEVIOLogo.GIF"))
+				using (Bitmap b = new Bitmap(stream))
+				{
+					b.Save(_filename);
+				}
 			}
 		}
 		public EVLEVIOLogoSlideItem():base(_filename)

@@ -304,7 +304,7 @@ namespace EVLEVIO.ScreenSaver
 			//The name of the slide might have funny characters that we don't want
 			//mucking up the filename.  Remove all the invalid chars.
 			string cleanedName = Toolkit.GetScrubbedString(this.m_name);
-			this.m_htmlFilename = Path.Combine(Toolkit.GetHomeDirectory(),cleanedName + " - " + DateTime.Now.ToString("yyyyMMddhhmmss") + ".htm");
+			this.m_htmlFilename = Path.Combine(Toolkit.GetHomeDirectory(),cleanedName + " - " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".htm");
 		}
 		#endregion
 

@@ -16,7 +16,9 @@ namespace EVLEVIO.ScreenSaver {
 
         static CountdownSlideItem() {
             m_CountdownImage = new System.Drawing.Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("EVLEVIO.ScreenSaver.Countdown.JPG"));
-            m_Script = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("EVLEVIO.ScreenSaver.CountdownSlideItem.js")).ReadToEnd();
+            using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("EVLEVIO.ScreenSaver.CountdownSlideItem.js"))) {
+                m_Script = reader.ReadToEnd();
+            }
         }
         public CountdownSlideItem() {
             m_Width = 244;
@@ -30,7 +32,7 @@ namespace EVLEVIO.ScreenSaver {
             base.GetObjectData(info, context);
         }
         public override string GetHtml() {
-            string script = m_Script.Replace("CDNUM", "CDNUM" + this.Left + this.Top);
+            string script = m_Script.Replace("CDNUM", ("CDNUM" + this.Left + "_" + this.Top).Replace('-', '_'));
             script = script.Replace("TRIPDATE", m_Date.ToString("MM/dd/yyyy"));
             return script;
         }

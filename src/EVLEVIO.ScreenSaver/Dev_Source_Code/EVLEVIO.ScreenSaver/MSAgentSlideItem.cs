@@ -24,6 +24,7 @@ namespace EVLEVIO.ScreenSaver
 
 			StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("EVLEVIO.ScreenSaver.MSAgentSlideItem.js"));
 			m_Script = reader.ReadToEnd();
+			reader.Close();
 		}
 
 		public MSAgentSlideItem():base()
@@ -47,14 +48,15 @@ namespace EVLEVIO.ScreenSaver
 
 		public override string GetHtml()
 		{
-			if (_phraseToSpeak == null || _phraseToSpeak.Length == 0)
+			string phraseToSpeak = _phraseToSpeak;
+			if (phraseToSpeak == null || phraseToSpeak.Length == 0)
 			{
-				_phraseToSpeak = "My name is " + _agentName.ToString();
+				phraseToSpeak = "My name is " + _agentName.ToString();
 			}
-			string modScript = m_Script.Replace("AGNUM", "AGNUM" + this.Left + this.Top);
+			string modScript = m_Script.Replace("AGNUM", ("AGNUM" + this.Left + "_" + this.Top).Replace('-', '_'));
 			modScript = modScript.Replace("LEFTPOS", (Left - 30).ToString());
 			modScript = modScript.Replace("TOPPOS", (Top - 30).ToString());
-			modScript = modScript.Replace("PHRASE", _phraseToSpeak);
+			modScript = modScript.Replace("PHRASE", phraseToSpeak);
 			modScript = modScript.Replace("CHARNAME", _agentName.ToString());
 			
 			return modScript; 

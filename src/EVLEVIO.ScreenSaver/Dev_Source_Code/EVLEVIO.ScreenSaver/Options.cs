@@ -88,7 +88,7 @@ namespace EVLEVIO.ScreenSaver
 
         /// <summary>
         /// Will try to load an existing Options object
-        /// Otherwise it will create a new options object
+        /// Otherwise it will create a new options object (an unreadable file is kept as .bak)
         /// </summary>
 		public static Options Load()
 		{
@@ -96,13 +96,15 @@ namespace EVLEVIO.ScreenSaver
 			{
 				try
 				{
-                    FileStream fs = new FileStream(m_optionsFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
-					Options options = DeserializeOptions(fs);
-					fs.Close();
-					return options;
+                    using (FileStream fs = new FileStream(m_optionsFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+					{
+						return DeserializeOptions(fs);
+					}
 				}
                 catch
 				{
+					//keep the unreadable file, since the next Save writes over it
+					File.Copy(m_optionsFile, m_optionsFile + ".bak", true);
 					return new Options();
 				}
 			}
