@@ -104,7 +104,14 @@ namespace EVLEVIO.ScreenSaver
                 catch
 				{
 					//keep the unreadable file, since the next Save writes over it
-					File.Copy(m_optionsFile, m_optionsFile + ".bak", true);
+					try
+					{
+						File.Copy(m_optionsFile, m_optionsFile + ".bak", true);
+					}
+					catch (IOException)
+					{
+						//a file still locked by another writer can't be kept; start empty as before
+					}
 					return new Options();
 				}
 			}
